@@ -1,0 +1,6 @@
+public class Program {
+
+	static void Main()
+	{
+	}
+}

@@ -1,0 +1,4 @@
+public class BreakBombModeManager {
+
+	public static int curSelectLevel = 1;
+}

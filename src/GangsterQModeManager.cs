@@ -1,0 +1,5 @@
+public class GangsterQModeManager {
+
+	public static int eCount = 2;
+	public static int ai = 50;
+}

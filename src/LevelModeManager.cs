@@ -1,0 +1,4 @@
+public class LevelModeManager {
+
+	public static int curSelectLevel = 1;
+}
