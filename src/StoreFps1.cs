@@ -445,13 +445,13 @@ public class StoreFps1 : MonoBehaviour {
 						}
 
 						ShowLevel (true);
-					}
 
-					StartGameDeleay ();
-					if (Ads.HasPlayedGame) {
-						Ads.ads.showAllAds ();						
-					} else {						
-						Ads.ads.showAdMobInterstitialOnly ();						
+						StartGameDeleay ();
+						if (Ads.HasPlayedGame) {
+							Ads.ads.showAllAds ();						
+						} else {						
+							Ads.ads.showAdMobInterstitialOnly ();						
+						}
 					}
 				
 				}	

@@ -148,7 +148,9 @@ public class StoreTests
 	public void ALevelLoadsBehindTheProgressBar()
 	{
 		PlayerPrefs.SetInt ("LevelMode0", 5);
-		Run ("LevelBtn", "Level3");
+		Run ("LevelBtn", "Level6");
+		Assert.False (s.loadToPlay.activeSelf);
+		Run ("Level3");
 		Assert.Equal (3, LevelModeManager.curSelectLevel);
 		Assert.True (s.loadToPlay.activeSelf);
 		Assert.Equal ("map1", s.map.spriteName);
