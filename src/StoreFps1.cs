@@ -105,7 +105,7 @@ public class StoreFps1 : MonoBehaviour {
 	{
 		coins.text = string.Empty + PlayerRManager.player.coins;	
 	}
-	void StartGameDeleay()
+	void StartGameDelay()
 	{
 		if (GameR.modeManager.curMode == GameMode.HostageRescue) {
 			LevelInfoFps1.levelInfoFps1.ShowLevelInfo (true);
@@ -233,7 +233,7 @@ public class StoreFps1 : MonoBehaviour {
 			break;
 		case "PlayBtn1":
 			{
-				StartGameDeleay ();
+				StartGameDelay ();
 				if (Ads.HasPlayedGame) {
 					Ads.ads.showAllAds ();						
 				} else {						
@@ -316,7 +316,7 @@ public class StoreFps1 : MonoBehaviour {
 				WeaponR wp = GameR.weaponManager.GetWeapon (curWp);
 				if (Shop.Buy (1, wp.price) > 0) {
 					wp.setActive (true, false);
-					GameR.weaponManager.EquipeGun (curWp);
+					GameR.weaponManager.EquipGun (curWp);
 					ShowWp ();
 				}
 			}
@@ -342,7 +342,7 @@ public class StoreFps1 : MonoBehaviour {
 			{
 				bSound = false;
 				GameSoundResR.gameSoundRes.PlayEquip ();
-				GameR.weaponManager.EquipeGun (curWp);
+				GameR.weaponManager.EquipGun (curWp);
 				ShowWp ();
 			}
 			break;
@@ -446,7 +446,7 @@ public class StoreFps1 : MonoBehaviour {
 
 						ShowLevel (true);
 
-						StartGameDeleay ();
+						StartGameDelay ();
 						if (Ads.HasPlayedGame) {
 							Ads.ads.showAllAds ();						
 						} else {						
@@ -496,7 +496,7 @@ public class StoreFps1 : MonoBehaviour {
 		wpName.text = string.Empty + wp.name;
 		weapon.spriteName = wp.spriteName;
 		power.text = string.Empty + wp.attackPower;
-		frate.text = string.Empty + wp.FRATES; 
+		frate.text = string.Empty + wp.fireRate; 
 		clips.text = string.Empty + wp.clips;
 		if (wp.active) {
 			buyBtn.gameObject.SetActive (false);
@@ -505,7 +505,7 @@ public class StoreFps1 : MonoBehaviour {
 			buyClipBtn.SetActive (true);
 			clipPrice.text = string.Empty + 5*wp.clipPrice;
 
-			if (GameR.weaponManager.CheckCurGunEquiped (curWp)) {					
+			if (GameR.weaponManager.CheckCurGunEquipped (curWp)) {					
 				equip.SetActive (true);
 				equipBtn.SetActive (false);
 			} else {					
@@ -712,9 +712,9 @@ public class StoreFps1 : MonoBehaviour {
 			numLabel.text =string.Empty+level;
 
 			UISprite levelBg=this.level.FindChild("Level" + (i+1)).FindChild("Background").GetComponent<UISprite>();
-			Transform starte1=this.level.FindChild("Level" + (i+1)).FindChild("Stars1");
-			Transform starte2=this.level.FindChild("Level" + (i+1)).FindChild("Stars2");
-			Transform starte3=this.level.FindChild("Level" + (i+1)).FindChild("Stars3");
+			Transform stars1=this.level.FindChild("Level" + (i+1)).FindChild("Stars1");
+			Transform stars2=this.level.FindChild("Level" + (i+1)).FindChild("Stars2");
+			Transform stars3=this.level.FindChild("Level" + (i+1)).FindChild("Stars3");
 
 			int mLevel = 1;			
 			switch (GameR.modeManager.curMode) {
@@ -748,24 +748,24 @@ public class StoreFps1 : MonoBehaviour {
 				switch(cStar)
 				{
 				case 0:
-					starte1.gameObject.SetActive(false);
-					starte2.gameObject.SetActive(false);
-					starte3.gameObject.SetActive(false);
+					stars1.gameObject.SetActive(false);
+					stars2.gameObject.SetActive(false);
+					stars3.gameObject.SetActive(false);
 					break;
 				case 1:
-					starte1.gameObject.SetActive(true);
-					starte2.gameObject.SetActive(false);
-					starte3.gameObject.SetActive(false);
+					stars1.gameObject.SetActive(true);
+					stars2.gameObject.SetActive(false);
+					stars3.gameObject.SetActive(false);
 					break;
 				case 2:
-					starte1.gameObject.SetActive(true);
-					starte2.gameObject.SetActive(true);
-					starte3.gameObject.SetActive(false);
+					stars1.gameObject.SetActive(true);
+					stars2.gameObject.SetActive(true);
+					stars3.gameObject.SetActive(false);
 					break;
 				case 3:
-					starte1.gameObject.SetActive(true);
-					starte2.gameObject.SetActive(true);
-					starte3.gameObject.SetActive(true);
+					stars1.gameObject.SetActive(true);
+					stars2.gameObject.SetActive(true);
+					stars3.gameObject.SetActive(true);
 					break;
 				}	
 				
@@ -778,9 +778,9 @@ public class StoreFps1 : MonoBehaviour {
 				
 				numLabel.gameObject.SetActive (true);
 				levelBg.color = Color.black;
-				starte1.gameObject.SetActive(false);
-				starte2.gameObject.SetActive(false);
-				starte3.gameObject.SetActive(false);
+				stars1.gameObject.SetActive(false);
+				stars2.gameObject.SetActive(false);
+				stars3.gameObject.SetActive(false);
 				Debug.Log ("LevelLock");
 			}
 			

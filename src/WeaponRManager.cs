@@ -5,17 +5,17 @@ public class WeaponR {
 	public string name;
 	public string spriteName;
 	public int attackPower;
-	public float FRATES;
+	public float fireRate;
 	public int price;
 	public int clipPrice;
 	int startClips;
 
-	public WeaponR(string name, int attackPower, float FRATES, int price, int clipPrice, int startClips)
+	public WeaponR(string name, int attackPower, float fireRate, int price, int clipPrice, int startClips)
 	{
 		this.name = name;
 		spriteName = name;
 		this.attackPower = attackPower;
-		this.FRATES = FRATES;
+		this.fireRate = fireRate;
 		this.price = price;
 		this.clipPrice = clipPrice;
 		this.startClips = startClips;
@@ -53,11 +53,11 @@ public class WeaponRManager {
 	{
 		return weapons [i];
 	}
-	public void EquipeGun(int i)
+	public void EquipGun(int i)
 	{
 		PlayerPrefs.SetInt ("equipGun", i);
 	}
-	public bool CheckCurGunEquiped(int i)
+	public bool CheckCurGunEquipped(int i)
 	{
 		return PlayerPrefs.GetInt ("equipGun") == i;
 	}

@@ -73,7 +73,7 @@ public class StoreTests
 		Assert.True (s.equipBtn.activeSelf);
 		Run ("EquipBtn");
 		Assert.True (s.equip.activeSelf);
-		Assert.True (GameR.weaponManager.CheckCurGunEquiped (0));
+		Assert.True (GameR.weaponManager.CheckCurGunEquipped (0));
 	}
 
 	[Fact]
