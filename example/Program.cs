@@ -58,7 +58,6 @@ public class Program {
 			GameObject item = s.wpList [i].gameObject;
 			Add<UILabel> ("Name", item);
 			Add<UILabel> ("Price", Make ("Price", item));
-			Add<UISprite> ("Sprite", item);
 			Make ("lock", item);
 			s.weapon.atlas.spriteList.Add (new UISpriteData { name = weapons [i].spriteName, width = 256, height = 128 });
 		}

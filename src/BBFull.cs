@@ -36,8 +36,7 @@ public class BBFull : MonoBehaviour {
 		
 		if( null != _Camera )
 		{ // 计算这一帧旋转角度
-			float fThisTimeElapsed = Time.deltaTime;
-			_Rot += fThisTimeElapsed * _RotSpeed;
+			_Rot += Time.deltaTime * _RotSpeed;
 			// 计算旋转四元数
 			Quaternion q = Quaternion.Euler( 0, 0, _Rot );
 			transform.LookAt( _Camera.transform.position);

@@ -18,8 +18,6 @@ public class GameR {
 
 	public static AsyncOperation async;
 
-	public static GameSoundResR gameSoundRes { get { return GameSoundResR.gameSoundRes; } }
-
 	public static void SetGameState(GameState s)
 	{
 		gameState = s;

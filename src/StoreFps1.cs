@@ -141,8 +141,7 @@ public class StoreFps1 : MonoBehaviour {
 					if (maxLevel < PlayerRManager.player.CWin * 0.3f) {
 						maxLevel = (int)(PlayerRManager.player.CWin * 0.3f);
 					}
-					int level;
-					level = GameR.modeManager.getBombBreakModeLevel (i);
+					int level = GameR.modeManager.getBombBreakModeLevel (i);
 					if (maxLevel < level) {
 						maxLevel = level;
 					}
@@ -216,7 +215,6 @@ public class StoreFps1 : MonoBehaviour {
 					return;
 				} else {	
 					TapjoyAds.tapJoyAds.ShowOffer ();
-					;
 				}
 			}
 			break;
@@ -333,7 +331,7 @@ public class StoreFps1 : MonoBehaviour {
 				if (c > 0) {
 					wp.setClips (wp.clips + c, false);
 					ShowWp ();
-					GameR.gameSoundRes.PlayBuyBullet ();
+					GameSoundResR.gameSoundRes.PlayBuyBullet ();
 				}
 
 			}
@@ -499,7 +497,7 @@ public class StoreFps1 : MonoBehaviour {
 		frate.text = string.Empty + wp.fireRate; 
 		clips.text = string.Empty + wp.clips;
 		if (wp.active) {
-			buyBtn.gameObject.SetActive (false);
+			buyBtn.SetActive (false);
 			price.gameObject.SetActive (false);
 
 			buyClipBtn.SetActive (true);
@@ -537,7 +535,6 @@ public class StoreFps1 : MonoBehaviour {
 				price.text = string.Empty+wp.price;
 				PriceT.gameObject.SetActive(true);
 			}
-			UISprite sprite=wpList[i].FindChild("Sprite").GetComponent<UISprite>();
 			Transform selectedT=wpList[i].FindChild("lock");
 			if (curWp == i)
 				selectedT.gameObject.SetActive (true);
@@ -736,12 +733,6 @@ public class StoreFps1 : MonoBehaviour {
 			}
 			Debug.Log ("modelevelmodelevelmodelevelmodelevelmodelevel:" + mLevel);
 			if (mLevel >= level) { //levelshow
-				Color c1;
-				c1.a = 0.858823538f;
-				c1.r = 0.219607845f;
-				c1.g = 1.000000000f;
-				c1.b = 0.219607845f;
-				
 				numLabel.gameObject.SetActive (true);
 				levelBg.color = Color.green;
 				int cStar=GameR.modeManager.getStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,level);
@@ -770,12 +761,6 @@ public class StoreFps1 : MonoBehaviour {
 				}	
 				
 			} else { //levellock
-				Color c2;
-				c2.a = 0.858823538f;
-				c2.r = 0.219607845f;
-				c2.g = 0.219607845f;
-				c2.b = 0.219607845f;
-				
 				numLabel.gameObject.SetActive (true);
 				levelBg.color = Color.black;
 				stars1.gameObject.SetActive(false);
@@ -931,6 +916,6 @@ public class StoreFps1 : MonoBehaviour {
 		GameR.SetSensitivityValue (GameR.sensitivityValue);
 		GameR.SetSmoothSpeed (GameR.smoothSpeed);
 		GameR.SetGameState (GameState.PROGRESS);
-		loadToPlay.gameObject.SetActive (true);
+		loadToPlay.SetActive (true);
 	}
 }

@@ -34,7 +34,6 @@ namespace UnityEngine
 			activeSelf = true;
 			transform = AddComponent<Transform> ();
 		}
-		public GameObject gameObject { get { return this; } }
 		public void SetActive (bool value)
 		{
 			activeSelf = value;
